@@ -359,7 +359,7 @@ namespace Rock4SpriteViewer
                 byte splPos = _romImg[spLocTableAddr + i * 2 + 1];
                 // Offsets are added to the image centre and wrapped to a byte. For example, offset
                 // 0xF8 with centre 128 gives 0x78, which is 8 pixels left of the centre.
-                nesGraph.DrawSprite(bmpData, patternTable, palette, (int)spIndex, (byte)(splPos + centerX), (byte)(sphPos + centerY), (int)attribute);
+                nesGraph.DrawSprite(bmpData, patternTable, palette, (int)spIndex, (byte)(splPos + centerX), (byte)(sphPos + centerY), attribute);
             }
             bmp.UnlockBits(bmpData);
         }
@@ -484,6 +484,30 @@ namespace Rock4SpriteViewer
             return refCountList;
         }
         /// <summary>
+        /// Lists, for each frame, the animations that use it ("X2" numbers, each followed by a
+        /// space), under the rules of CreateSpriteFrameReferenceCountList.
+        /// </summary>
+        public string[] CreateSpriteFrameReferenceIndexList(int bankIndex, bool exceptInValidData)
+        {
+            string[] refIndexList = Enumerable.Repeat("", 0x200).ToArray();
+            for (int i = 1; i < 0x100; i++)
+            {
+                byte spAnimationTableAddrHigh = _romImg[Address.spriteAnimationAddrHigh[bankIndex] + i];
+                if (exceptInValidData && spAnimationTableAddrHigh < 0x80)
+                {
+                    continue;
+                }
+                foreach (int frameIndex in CreateSpriteFrameIndexList(bankIndex, i).Distinct())
+                {
+                    if ((frameIndex & 0xFF) != 0)
+                    {
+                        refIndexList[frameIndex] += i.ToString("X2") + " ";
+                    }
+                }
+            }
+            return refIndexList;
+        }
+        /// <summary>
         /// Counts how many frames use each location index. Frames whose number has a low byte of 0
         /// are skipped.
         /// </summary>
@@ -517,6 +541,34 @@ namespace Rock4SpriteViewer
                 refCountList[(int)spLocIndex]++;
             }
             return refCountList;
+        }
+        /// <summary>
+        /// Lists, for each location index, the frames that use it ("X3" numbers, each followed by a
+        /// space), under the rules of CreateSpriteLocationReferenceCountList.
+        /// </summary>
+        public string[] CreateSpriteLocationReferenceIndexList(int bankIndex, bool exceptInValidData)
+        {
+            string[] refIndexList = Enumerable.Repeat("", 0x100).ToArray();
+            for (int i = 0; i < 0x200; i++)
+            {
+                if ((i & 0xFF) == 0)
+                {
+                    continue;
+                }
+                byte spPatternTableAddrLow = _romImg[Address.spritePatternAddrLow[bankIndex] + i];
+                byte spPatternTableAddrHigh = _romImg[Address.spritePatternAddrHigh[bankIndex] + i];
+                if (exceptInValidData && spPatternTableAddrHigh < 0x80)
+                {
+                    continue;
+                }
+                int spPatternTableAddr = Address.spriteDataBankRomAddr[bankIndex] + (int)spPatternTableAddrHigh * 0x100 + (int)spPatternTableAddrLow - 0x8000;
+                if (exceptInValidData && _romImg[spPatternTableAddr] > 0x40)
+                {
+                    continue;
+                }
+                refIndexList[_romImg[spPatternTableAddr + 1]] += i.ToString("X3") + " ";
+            }
+            return refIndexList;
         }
     }
 }
