@@ -54,7 +54,7 @@ namespace Rock4SpriteViewer.Tests
             {
                 using (Form1 form = new Form1())
                 {
-                    Assert.Equal("boss,scroll,1A", ((ListBox)form.Controls.Find("lbFrame", true)[0]).Items[0]);
+                    Assert.Equal("boss,scroll,1A", SyntheticRom.Find<ListBox>(form, "lbFrame").Items[0]);
                 }
             }
             finally
