@@ -84,13 +84,13 @@ namespace Rock4SpriteViewer
         public void DrawPatternTable(Bitmap bmp, byte[] patternTable, byte[] palette, int palIndex)
         {
             BitmapData bmpd = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), ImageLockMode.ReadWrite, PixelFormat.Format8bppIndexed);
-            for (int xx = 0; xx < 16; xx++)
+            for (int yy = 0; yy < 16; yy++)
             {
-                for (int yy = 0; yy < 16; yy++)
+                for (int xx = 0; xx < 16; xx++)
                 {
-                    // Here xx counts grid rows and yy counts columns, so tile n lands at column n
-                    // % 16, row n / 16. Example: tile 0x23 (35) is drawn at pixel (24, 16).
-                    DrawTile(bmpd, patternTable, palette, (xx * 16 + yy), (yy * 8), (xx * 8), palIndex);
+                    // Tile n lands at column n % 16, row n / 16. Example: tile 0x23 (35) is drawn
+                    // at pixel (24, 16).
+                    DrawTile(bmpd, patternTable, palette, (yy * 16 + xx), (xx * 8), (yy * 8), palIndex);
                 }
             }
             bmp.UnlockBits(bmpd);
@@ -106,7 +106,7 @@ namespace Rock4SpriteViewer
         {
             var ptr = bmpd.Scan0;
             int p;
-            int n_nn = palIndex * 4;
+            int palOffset = palIndex * 4;
             byte plane0, plane1, colorIndex;
             for (int i = 0; i < 8; i++)//縦8
             {
@@ -117,37 +117,37 @@ namespace Rock4SpriteViewer
                 // The low plane gives bit 0 and the high plane bit 1 of the 2-bit value. Example:
                 // plane0 0x80, plane1 0x80 and palIndex 2 give 1 + 2 + 8 = 11, so palette[11] is
                 // written.
-                colorIndex = (byte)(((plane0 & 0x80) >> 7) + ((plane1 & 0x80) >> 6) + n_nn);
+                colorIndex = (byte)(((plane0 & 0x80) >> 7) + ((plane1 & 0x80) >> 6) + palOffset);
                 colorIndex =  palette[colorIndex];
                 Marshal.WriteByte(ptr, p, colorIndex);
                 p++; //横移動
-                colorIndex = (byte)(((plane0 & 0x40) >> 6) + ((plane1 & 0x40) >> 5) + n_nn);
+                colorIndex = (byte)(((plane0 & 0x40) >> 6) + ((plane1 & 0x40) >> 5) + palOffset);
                 colorIndex = palette[colorIndex];
                 Marshal.WriteByte(ptr, p, colorIndex);
                 p++; //横移動
-                colorIndex = (byte)(((plane0 & 0x20) >> 5) + ((plane1 & 0x20) >> 4) + n_nn);
+                colorIndex = (byte)(((plane0 & 0x20) >> 5) + ((plane1 & 0x20) >> 4) + palOffset);
                 colorIndex = palette[colorIndex];
                 Marshal.WriteByte(ptr, p, colorIndex);
                 p++; //横移動
-                colorIndex = (byte)(((plane0 & 0x10) >> 4) + ((plane1 & 0x10) >> 3) + n_nn);
+                colorIndex = (byte)(((plane0 & 0x10) >> 4) + ((plane1 & 0x10) >> 3) + palOffset);
                 colorIndex = palette[colorIndex];
                 Marshal.WriteByte(ptr, p, colorIndex);
                 p++; //横移動
-                colorIndex = (byte)(((plane0 & 0x08) >> 3) + ((plane1 & 0x08) >> 2) + n_nn);
+                colorIndex = (byte)(((plane0 & 0x08) >> 3) + ((plane1 & 0x08) >> 2) + palOffset);
                 colorIndex = palette[colorIndex];
                 Marshal.WriteByte(ptr, p, colorIndex);
                 p++; //横移動
-                colorIndex = (byte)(((plane0 & 0x04) >> 2) + ((plane1 & 0x04) >> 1) + n_nn);
+                colorIndex = (byte)(((plane0 & 0x04) >> 2) + ((plane1 & 0x04) >> 1) + palOffset);
                 colorIndex = palette[colorIndex];
                 Marshal.WriteByte(ptr, p, colorIndex);
                 p++; //横移動
                 // plane1's bit 0x02 already sits at bit 1, so it needs no shift.
-                colorIndex = (byte)(((plane0 & 0x02) >> 1) + (plane1 & 0x02) + n_nn);
+                colorIndex = (byte)(((plane0 & 0x02) >> 1) + (plane1 & 0x02) + palOffset);
                 colorIndex = palette[colorIndex];
                 Marshal.WriteByte(ptr, p, colorIndex);
                 p++; //横移動
                 // Here plane1's bit is shifted up instead of down to reach bit 1.
-                colorIndex = (byte)((plane0 & 0x01) + ((plane1 & 0x01) << 1) + n_nn);
+                colorIndex = (byte)((plane0 & 0x01) + ((plane1 & 0x01) << 1) + palOffset);
                 colorIndex = palette[colorIndex];
                 Marshal.WriteByte(ptr, p, colorIndex);
                 p++; //横移動
@@ -168,7 +168,7 @@ namespace Rock4SpriteViewer
             int palNo = attr & 0x03;
             var ptr = bmpd.Scan0;
             int p;
-            int n_nn = palNo * 4;
+            int palOffset = palNo * 4;
             byte plane0, plane1, colorIndex;
             // Each flip combination has its own unrolled loop. A change to pixel decoding must be
             // made in all four branches and in DrawTile.
@@ -185,56 +185,56 @@ namespace Rock4SpriteViewer
                     colorIndex = (byte)(((plane0 & 0x80) >> 7) + ((plane1 & 0x80) >> 6));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x40) >> 6) + ((plane1 & 0x40) >> 5));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x20) >> 5) + ((plane1 & 0x20) >> 4));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x10) >> 4) + ((plane1 & 0x10) >> 3));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x08) >> 3) + ((plane1 & 0x08) >> 2));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x04) >> 2) + ((plane1 & 0x04) >> 1));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x02) >> 1) + (plane1 & 0x02));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)((plane0 & 0x01) + ((plane1 & 0x01) << 1));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
@@ -247,61 +247,61 @@ namespace Rock4SpriteViewer
                     // Vertical flip: output row i reads source row 7 - i, and its high plane at 15
                     // - i.
                     plane0 = patternTable[index * 16 + (7 - i)];
-                    plane1 = patternTable[index * 16 + ((15 - i))];
+                    plane1 = patternTable[index * 16 + (15 - i)];
 
                     colorIndex = (byte)(((plane0 & 0x80) >> 7) + ((plane1 & 0x80) >> 6));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x40) >> 6) + ((plane1 & 0x40) >> 5));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x20) >> 5) + ((plane1 & 0x20) >> 4));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x10) >> 4) + ((plane1 & 0x10) >> 3));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x08) >> 3) + ((plane1 & 0x08) >> 2));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x04) >> 2) + ((plane1 & 0x04) >> 1));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)(((plane0 & 0x02) >> 1) + (plane1 & 0x02));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
                     colorIndex = (byte)((plane0 & 0x01) + ((plane1 & 0x01) << 1));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p++; //横移動
@@ -318,56 +318,56 @@ namespace Rock4SpriteViewer
                     colorIndex = (byte)(((plane0 & 0x80) >> 7) + ((plane1 & 0x80) >> 6));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x40) >> 6) + ((plane1 & 0x40) >> 5));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x20) >> 5) + ((plane1 & 0x20) >> 4));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x10) >> 4) + ((plane1 & 0x10) >> 3));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x08) >> 3) + ((plane1 & 0x08) >> 2));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x04) >> 2) + ((plane1 & 0x04) >> 1));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x02) >> 1) + (plane1 & 0x02));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)((plane0 & 0x01) + ((plane1 & 0x01) << 1));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
@@ -383,56 +383,56 @@ namespace Rock4SpriteViewer
                     colorIndex = (byte)(((plane0 & 0x80) >> 7) + ((plane1 & 0x80) >> 6));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x40) >> 6) + ((plane1 & 0x40) >> 5));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x20) >> 5) + ((plane1 & 0x20) >> 4));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x10) >> 4) + ((plane1 & 0x10) >> 3));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x08) >> 3) + ((plane1 & 0x08) >> 2));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x04) >> 2) + ((plane1 & 0x04) >> 1));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)(((plane0 & 0x02) >> 1) + (plane1 & 0x02));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
                     colorIndex = (byte)((plane0 & 0x01) + ((plane1 & 0x01) << 1));
                     if (colorIndex != 0)
                     {
-                        colorIndex = palette[colorIndex + n_nn];
+                        colorIndex = palette[colorIndex + palOffset];
                         Marshal.WriteByte(ptr, p, colorIndex);
                     }
                     p--; //横移動
