@@ -30,7 +30,7 @@ namespace Rock4SpriteViewer
             {
                 // Colour i comes from bytes 3i, 3i+1 and 3i+2. For example, colour 2 uses bytes 6,
                 // 7 and 8.
-                _fcpal[i] = Color.FromArgb((int)_fcpalRaw[i * 3], (int)_fcpalRaw[i * 3 + 1], (int)_fcpalRaw[i * 3 + 2]);
+                _fcpal[i] = Color.FromArgb(_fcpalRaw[i * 3], _fcpalRaw[i * 3 + 1], _fcpalRaw[i * 3 + 2]);
             }
         }
 

@@ -263,13 +263,13 @@ namespace Rock4SpriteViewer
                 addrToReadPos_high = _romImg[Address.patternTableStageHigh + index];
                 // Converts a pointer into a file offset. For example, low 0x34 and high 0xA1 give
                 // 0xA134 - 0xA000 + 0x50010 = 0x50144.
-                romAddr = (int)addrToReadPos_low + (int)addrToReadPos_high * 0x100 - 0xa000 + 0x050010;
+                romAddr = addrToReadPos_low + addrToReadPos_high * 0x100 - 0xa000 + 0x050010;
             }
             else
             {
                 addrToReadPos_low = _romImg[Address.patternTableScrollLow + index];
                 addrToReadPos_high = _romImg[Address.patternTableScrollHigh + index];
-                romAddr = (int)addrToReadPos_low + (int)addrToReadPos_high * 0x100 - 0xa000 + 0x052010;
+                romAddr = addrToReadPos_low + addrToReadPos_high * 0x100 - 0xa000 + 0x052010;
             }
 
             // A first byte of 0xFF means there is no palette block and the commands start at
@@ -301,8 +301,8 @@ namespace Rock4SpriteViewer
                 {
                     // For example, type 2 and high byte 0x85 give 0x4000 + 0x500 + 0x10 = 0x4510,
                     // and destination 0x12 gives 0x200.
-                    int srcAddr = (int)writeType * 0x2000 + ((int)writeAddrH - 0x80) * 0x100 + 0x10;
-                    int destAddr = ((int)writeSize - 0x10) * 0x100;
+                    int srcAddr = writeType * 0x2000 + (writeAddrH - 0x80) * 0x100 + 0x10;
+                    int destAddr = (writeSize - 0x10) * 0x100;
                     int copyLength;
                     if (dataType == 0)
                     {
@@ -335,12 +335,12 @@ namespace Rock4SpriteViewer
             int bankRomAddr = Address.spriteDataBankRomAddr[bankIndex];
             // Converts a bank pointer into a file offset. For example, bank 0 with high 0x92 and
             // low 0x40 gives 0x14010 + 0x9240 - 0x8000 = 0x15250.
-            int spPatternTableAddr = bankRomAddr + (int)spPatternTableAddrHigh * 0x100 + (int)spPatternTableAddrLow - 0x8000;
+            int spPatternTableAddr = bankRomAddr + spPatternTableAddrHigh * 0x100 + spPatternTableAddrLow - 0x8000;
             byte spDataSize = _romImg[spPatternTableAddr];
             byte spLocIndex = _romImg[spPatternTableAddr + 1];
             byte spLocTableAddrLow = _romImg[Address.spriteLocationAddrLow[bankIndex] + spLocIndex];
             byte spLocTableAddrHigh = _romImg[Address.spriteLocationAddrHigh[bankIndex] + spLocIndex];
-            int spLocTableAddr = bankRomAddr + (int)spLocTableAddrHigh * 0x100 + (int)spLocTableAddrLow - 0x8000;
+            int spLocTableAddr = bankRomAddr + spLocTableAddrHigh * 0x100 + spLocTableAddrLow - 0x8000;
 
             // The bitmap must already be 8bpp indexed, because LockBits with this format fails on
             // other formats.
@@ -351,7 +351,7 @@ namespace Rock4SpriteViewer
 
             // Pieces are drawn from last to first, so lower-numbered pieces end up on top. The
             // count is inclusive, so a size byte of 0 still draws one piece.
-            for (int i = (int)spDataSize; i >= 0; i--)
+            for (int i = spDataSize; i >= 0; i--)
             {
                 byte spIndex = _romImg[spPatternTableAddr + 2 + i * 2];
                 byte attribute = _romImg[spPatternTableAddr + 2 + i * 2 + 1];
@@ -359,7 +359,7 @@ namespace Rock4SpriteViewer
                 byte splPos = _romImg[spLocTableAddr + i * 2 + 1];
                 // Offsets are added to the image centre and wrapped to a byte. For example, offset
                 // 0xF8 with centre 128 gives 0x78, which is 8 pixels left of the centre.
-                nesGraph.DrawSprite(bmpData, patternTable, palette, (int)spIndex, (byte)(splPos + centerX), (byte)(sphPos + centerY), attribute);
+                nesGraph.DrawSprite(bmpData, patternTable, palette, spIndex, (byte)(splPos + centerX), (byte)(sphPos + centerY), attribute);
             }
             bmp.UnlockBits(bmpData);
         }
@@ -369,7 +369,7 @@ namespace Rock4SpriteViewer
             byte spPatternTableAddrLow = _romImg[Address.spritePatternAddrLow[bankIndex] + index];
             byte spPatternTableAddrHigh = _romImg[Address.spritePatternAddrHigh[bankIndex] + index];
             int bankRomAddr = Address.spriteDataBankRomAddr[bankIndex];
-            int spPatternTableAddr = bankRomAddr + (int)spPatternTableAddrHigh * 0x100 + (int)spPatternTableAddrLow - 0x8000;
+            int spPatternTableAddr = bankRomAddr + spPatternTableAddrHigh * 0x100 + spPatternTableAddrLow - 0x8000;
             lst.Add("$" + spPatternTableAddr.ToString("X5"));
             byte spDataSize = _romImg[spPatternTableAddr];
             // The stored size is the piece count minus one, so 3 is shown as 4.
@@ -378,7 +378,7 @@ namespace Rock4SpriteViewer
             lst.Add("$" + spLocIndex.ToString("X2"));
             byte spLocTableAddrLow = _romImg[Address.spriteLocationAddrLow[bankIndex] + spLocIndex];
             byte spLocTableAddrHigh = _romImg[Address.spriteLocationAddrHigh[bankIndex] + spLocIndex];
-            int spLocTableAddr = bankRomAddr + (int)spLocTableAddrHigh * 0x100 + (int)spLocTableAddrLow - 0x8000;
+            int spLocTableAddr = bankRomAddr + spLocTableAddrHigh * 0x100 + spLocTableAddrLow - 0x8000;
             lst.Add("$" + spLocTableAddr.ToString("X5"));
             string strPatternData = spDataSize.ToString("X2") + " " + spLocIndex.ToString("X2") + " ";
             string strLocationData = "";
@@ -403,13 +403,13 @@ namespace Rock4SpriteViewer
             byte spAnimationTableAddrLow = _romImg[Address.spriteAnimationAddrLow[bankIndex] + index];
             byte spAnimationTableAddrHigh = _romImg[Address.spriteAnimationAddrHigh[bankIndex] + index];
             int bankRomAddr = Address.spriteDataBankRomAddr[bankIndex];
-            int spAnimationTableAddr = bankRomAddr + (int)spAnimationTableAddrHigh * 0x100 + (int)spAnimationTableAddrLow - 0x8000;
+            int spAnimationTableAddr = bankRomAddr + spAnimationTableAddrHigh * 0x100 + spAnimationTableAddrLow - 0x8000;
             lst.Add("$" + spAnimationTableAddr.ToString("X5"));
             byte animationData = _romImg[spAnimationTableAddr];
             // Bit 7 is not part of the count. The low 7 bits hold the frame count minus one.
-            int animationFrames = (int)animationData & 0x7F;
+            int animationFrames = animationData & 0x7F;
             lst.Add((animationFrames + 1).ToString());
-            int animationWait = (int)_romImg[spAnimationTableAddr + 1];
+            int animationWait = _romImg[spAnimationTableAddr + 1];
             lst.Add(animationWait.ToString());
             string strFrameData = animationData.ToString("X2") + " " + animationWait.ToString("X2") + " ";
             for (int i = 0; i <= animationFrames; i++)
@@ -430,11 +430,11 @@ namespace Rock4SpriteViewer
             byte spAnimationTableAddrLow = _romImg[Address.spriteAnimationAddrLow[bankIndex] + index];
             byte spAnimationTableAddrHigh = _romImg[Address.spriteAnimationAddrHigh[bankIndex] + index];
             int bankRomAddr = Address.spriteDataBankRomAddr[bankIndex];
-            int spAnimationTableAddr = bankRomAddr + (int)spAnimationTableAddrHigh * 0x100 + (int)spAnimationTableAddrLow - 0x8000;
+            int spAnimationTableAddr = bankRomAddr + spAnimationTableAddrHigh * 0x100 + spAnimationTableAddrLow - 0x8000;
             byte animationData = _romImg[spAnimationTableAddr];
             // For example, header 0x83 with byte 0x05 gives frame 0x105 for each of 4 entries.
             int extAttribute = (animationData & 0x80) == 0 ? 0 : 0x100;
-            int animationFrames = (int)animationData & 0x7F;
+            int animationFrames = animationData & 0x7F;
             for (int i = 0; i <= animationFrames; i++)
             {
                 byte spIndex = _romImg[spAnimationTableAddr + 2 + i];
@@ -462,17 +462,17 @@ namespace Rock4SpriteViewer
                     continue;
                 }
                 int bankRomAddr = Address.spriteDataBankRomAddr[bankIndex];
-                int spAnimationTableAddr = bankRomAddr + (int)spAnimationTableAddrHigh * 0x100 + (int)spAnimationTableAddrLow - 0x8000;
+                int spAnimationTableAddr = bankRomAddr + spAnimationTableAddrHigh * 0x100 + spAnimationTableAddrLow - 0x8000;
                 byte animationData = _romImg[spAnimationTableAddr];
                 int extAttribute = (animationData & 0x80) == 0 ? 0 : 0x100;
-                int animationFrames = (int)animationData & 0x7F;
+                int animationFrames = animationData & 0x7F;
                 for (int j = 0; j <= animationFrames; j++)
                 {                
                     byte spIndex = _romImg[spAnimationTableAddr + 2 + j];
                     // Frame byte 0 is never counted, even when bit 7 lifts it to 0x100.
                     if (spIndex != 0)
                     {
-                        refExistsList[(int)spIndex + extAttribute] = 1;
+                        refExistsList[spIndex + extAttribute] = 1;
                     }
                 }
                 foreach (int key in refExistsList.Keys)
@@ -529,7 +529,7 @@ namespace Rock4SpriteViewer
                     continue;
                 }
                 int bankRomAddr = Address.spriteDataBankRomAddr[bankIndex];
-                int spPatternTableAddr = bankRomAddr + (int)spPatternTableAddrHigh * 0x100 + (int)spPatternTableAddrLow - 0x8000;
+                int spPatternTableAddr = bankRomAddr + spPatternTableAddrHigh * 0x100 + spPatternTableAddrLow - 0x8000;
                 byte spDataSize = _romImg[spPatternTableAddr];
                 // With filtering on, size bytes above 0x40 are treated as invalid frames and not
                 // counted.
@@ -538,7 +538,7 @@ namespace Rock4SpriteViewer
                     continue;
                 }
                 byte spLocIndex = _romImg[spPatternTableAddr + 1];
-                refCountList[(int)spLocIndex]++;
+                refCountList[spLocIndex]++;
             }
             return refCountList;
         }
@@ -561,7 +561,7 @@ namespace Rock4SpriteViewer
                 {
                     continue;
                 }
-                int spPatternTableAddr = Address.spriteDataBankRomAddr[bankIndex] + (int)spPatternTableAddrHigh * 0x100 + (int)spPatternTableAddrLow - 0x8000;
+                int spPatternTableAddr = Address.spriteDataBankRomAddr[bankIndex] + spPatternTableAddrHigh * 0x100 + spPatternTableAddrLow - 0x8000;
                 if (exceptInValidData && _romImg[spPatternTableAddr] > 0x40)
                 {
                     continue;
