@@ -275,9 +275,9 @@ namespace Rock4SpriteViewer
             // A first byte of 0xFF means there is no palette block and the commands start at
             // offset 1. Otherwise the first 8 bytes are the palette and the commands start at
             // offset 8.
-            byte pbypte = _romImg[romAddr];
+            byte pbyte = _romImg[romAddr];
             int pos = 1;
-            if (pbypte != 0xff)
+            if (pbyte != 0xff)
             {
                 for (int i = 0; i < 8; i++)
                 {
@@ -288,21 +288,21 @@ namespace Rock4SpriteViewer
 
             // Each command takes 4 bytes: source page group, count, source high byte, and
             // destination. A 0xFF in the first byte ends the list.
-            while ((pbypte = _romImg[romAddr + pos]) != 0xff)
+            while ((pbyte = _romImg[romAddr + pos]) != 0xff)
             {
-                byte writeType = pbypte;
+                byte writeType = pbyte;
                 byte writePageNum = _romImg[romAddr + pos + 1];
                 byte writeAddrH = _romImg[romAddr + pos + 2];
-                byte writeSize = _romImg[romAddr + pos + 3];
+                byte writeDestAddrH = _romImg[romAddr + pos + 3];
                 pos += 4;
                 // Commands with a destination byte below 0x10 are skipped, but their 4 bytes are
                 // still consumed.
-                if (writeSize >= 0x10)
+                if (writeDestAddrH >= 0x10)
                 {
                     // For example, type 2 and high byte 0x85 give 0x4000 + 0x500 + 0x10 = 0x4510,
                     // and destination 0x12 gives 0x200.
                     int srcAddr = writeType * 0x2000 + (writeAddrH - 0x80) * 0x100 + 0x10;
-                    int destAddr = (writeSize - 0x10) * 0x100;
+                    int destAddr = (writeDestAddrH - 0x10) * 0x100;
                     int copyLength;
                     if (dataType == 0)
                     {
