@@ -355,11 +355,11 @@ namespace Rock4SpriteViewer
             {
                 byte spIndex = _romImg[spPatternTableAddr + 2 + i * 2];
                 byte attribute = _romImg[spPatternTableAddr + 2 + i * 2 + 1];
-                byte sphPos = _romImg[spLocTableAddr + i * 2];
-                byte splPos = _romImg[spLocTableAddr + i * 2 + 1];
+                byte spYPos = _romImg[spLocTableAddr + i * 2];
+                byte spXPos = _romImg[spLocTableAddr + i * 2 + 1];
                 // Offsets are added to the image centre and wrapped to a byte. For example, offset
                 // 0xF8 with centre 128 gives 0x78, which is 8 pixels left of the centre.
-                nesGraph.DrawSprite(bmpData, patternTable, palette, spIndex, (byte)(splPos + centerX), (byte)(sphPos + centerY), attribute);
+                nesGraph.DrawSprite(bmpData, patternTable, palette, spIndex, (byte)(spXPos + centerX), (byte)(spYPos + centerY), attribute);
             }
             bmp.UnlockBits(bmpData);
         }
@@ -384,14 +384,14 @@ namespace Rock4SpriteViewer
             string strLocationData = "";
             for (int i = 0; i <= spDataSize; i++)
             {
-                byte splIndex = _romImg[spPatternTableAddr + 2 + i * 2];
-                strPatternData += splIndex.ToString("X2") + " ";
+                byte spIndex = _romImg[spPatternTableAddr + 2 + i * 2];
+                strPatternData += spIndex.ToString("X2") + " ";
                 byte spAttribute = _romImg[spPatternTableAddr + 2 + i * 2 + 1];
                 strPatternData += spAttribute.ToString("X2") + " ";
-                byte sphPos = _romImg[spLocTableAddr + i * 2];
-                strLocationData += sphPos.ToString("X2") + " ";
-                byte splPos = _romImg[spLocTableAddr + i * 2 + 1];
-                strLocationData += splPos.ToString("X2") + " ";
+                byte spYPos = _romImg[spLocTableAddr + i * 2];
+                strLocationData += spYPos.ToString("X2") + " ";
+                byte spXPos = _romImg[spLocTableAddr + i * 2 + 1];
+                strLocationData += spXPos.ToString("X2") + " ";
             }
             lst.Add(strPatternData);
             lst.Add(strLocationData);
