@@ -446,7 +446,7 @@ namespace Rock4SpriteViewer
         /// Counts, for each frame, how many animations use it. A frame repeated within one
         /// animation is counted once.
         /// </summary>
-        public int[] CreateSpriteFrameReferenceCountList(int bankIndex, bool exceptInValidData)
+        public int[] CreateSpriteFrameReferenceCountList(int bankIndex, bool exceptInvalidData)
         {
             int[] refCountList = new int[0x200];
             Dictionary<int, int> refExistsList = new Dictionary<int, int>();
@@ -457,7 +457,7 @@ namespace Rock4SpriteViewer
             {
                 byte spAnimationTableAddrLow = _romImg[Address.spriteAnimationAddrLow[bankIndex] + i];
                 byte spAnimationTableAddrHigh = _romImg[Address.spriteAnimationAddrHigh[bankIndex] + i];
-                if (exceptInValidData && spAnimationTableAddrHigh < 0x80)
+                if (exceptInvalidData && spAnimationTableAddrHigh < 0x80)
                 {
                     continue;
                 }
@@ -487,13 +487,13 @@ namespace Rock4SpriteViewer
         /// Lists, for each frame, the animations that use it ("X2" numbers, each followed by a
         /// space), under the rules of CreateSpriteFrameReferenceCountList.
         /// </summary>
-        public string[] CreateSpriteFrameReferenceIndexList(int bankIndex, bool exceptInValidData)
+        public string[] CreateSpriteFrameReferenceIndexList(int bankIndex, bool exceptInvalidData)
         {
             string[] refIndexList = Enumerable.Repeat("", 0x200).ToArray();
             for (int i = 1; i < 0x100; i++)
             {
                 byte spAnimationTableAddrHigh = _romImg[Address.spriteAnimationAddrHigh[bankIndex] + i];
-                if (exceptInValidData && spAnimationTableAddrHigh < 0x80)
+                if (exceptInvalidData && spAnimationTableAddrHigh < 0x80)
                 {
                     continue;
                 }
@@ -511,7 +511,7 @@ namespace Rock4SpriteViewer
         /// Counts how many frames use each location index. Frames whose number has a low byte of 0
         /// are skipped.
         /// </summary>
-        public int[] CreateSpriteLocationReferenceCountList(int bankIndex, bool exceptInValidData)
+        public int[] CreateSpriteLocationReferenceCountList(int bankIndex, bool exceptInvalidData)
         {
             int[] refCountList = new int[0x100];
             for (int i = 0; i < 0x200; i++)
@@ -524,7 +524,7 @@ namespace Rock4SpriteViewer
                 byte spPatternTableAddrLow = _romImg[Address.spritePatternAddrLow[bankIndex] + i];
                 byte spPatternTableAddrHigh = _romImg[Address.spritePatternAddrHigh[bankIndex] + i];
 
-                if (exceptInValidData && spPatternTableAddrHigh < 0x80)
+                if (exceptInvalidData && spPatternTableAddrHigh < 0x80)
                 {
                     continue;
                 }
@@ -533,7 +533,7 @@ namespace Rock4SpriteViewer
                 byte spDataSize = _romImg[spPatternTableAddr];
                 // With filtering on, size bytes above 0x40 are treated as invalid frames and not
                 // counted.
-                if (exceptInValidData && spDataSize > 0x40)
+                if (exceptInvalidData && spDataSize > 0x40)
                 {
                     continue;
                 }
@@ -546,7 +546,7 @@ namespace Rock4SpriteViewer
         /// Lists, for each location index, the frames that use it ("X3" numbers, each followed by a
         /// space), under the rules of CreateSpriteLocationReferenceCountList.
         /// </summary>
-        public string[] CreateSpriteLocationReferenceIndexList(int bankIndex, bool exceptInValidData)
+        public string[] CreateSpriteLocationReferenceIndexList(int bankIndex, bool exceptInvalidData)
         {
             string[] refIndexList = Enumerable.Repeat("", 0x100).ToArray();
             for (int i = 0; i < 0x200; i++)
@@ -557,12 +557,12 @@ namespace Rock4SpriteViewer
                 }
                 byte spPatternTableAddrLow = _romImg[Address.spritePatternAddrLow[bankIndex] + i];
                 byte spPatternTableAddrHigh = _romImg[Address.spritePatternAddrHigh[bankIndex] + i];
-                if (exceptInValidData && spPatternTableAddrHigh < 0x80)
+                if (exceptInvalidData && spPatternTableAddrHigh < 0x80)
                 {
                     continue;
                 }
                 int spPatternTableAddr = Address.spriteDataBankRomAddr[bankIndex] + spPatternTableAddrHigh * 0x100 + spPatternTableAddrLow - 0x8000;
-                if (exceptInValidData && _romImg[spPatternTableAddr] > 0x40)
+                if (exceptInvalidData && _romImg[spPatternTableAddr] > 0x40)
                 {
                     continue;
                 }

@@ -55,12 +55,12 @@ namespace Rock4SpriteViewer.Tests
             Point(rom, frameLow, frameHigh, 5, Bank0, 0x7F20, 0x00, 0x07);
             Point(rom, frameLow, frameHigh, 0x100, Bank0, 0x8040, 0x00, 0x07);
             Rock4Graphic r4graph = Open(rom);
-            foreach (bool exceptInValidData in new[] { true, false })
+            foreach (bool exceptInvalidData in new[] { true, false })
             {
-                string[] frames = r4graph.CreateSpriteFrameReferenceIndexList(0, exceptInValidData);
-                string[] locations = r4graph.CreateSpriteLocationReferenceIndexList(0, exceptInValidData);
-                int[] frameCounts = r4graph.CreateSpriteFrameReferenceCountList(0, exceptInValidData);
-                int[] locationCounts = r4graph.CreateSpriteLocationReferenceCountList(0, exceptInValidData);
+                string[] frames = r4graph.CreateSpriteFrameReferenceIndexList(0, exceptInvalidData);
+                string[] locations = r4graph.CreateSpriteLocationReferenceIndexList(0, exceptInvalidData);
+                int[] frameCounts = r4graph.CreateSpriteFrameReferenceCountList(0, exceptInvalidData);
+                int[] locationCounts = r4graph.CreateSpriteLocationReferenceCountList(0, exceptInvalidData);
                 for (int i = 0; i < 0x200; i++)
                 {
                     Assert.Equal(frameCounts[i], frames[i].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Length);
@@ -71,8 +71,8 @@ namespace Rock4SpriteViewer.Tests
                 }
                 Assert.Equal("", frames[4]);
                 Assert.Equal("", frames[0x100]);
-                Assert.Equal(exceptInValidData ? "" : "04 ", frames[3]);
-                Assert.Equal(exceptInValidData ? "" : "004 005 ", locations[7]);
+                Assert.Equal(exceptInvalidData ? "" : "04 ", frames[3]);
+                Assert.Equal(exceptInvalidData ? "" : "004 005 ", locations[7]);
             }
         }
     }
