@@ -67,7 +67,7 @@ namespace Rock4SpriteViewer
                     i++;
                 }
                 // Pads to 512 entries so any frame index below 512 finds a line. An empty line
-                // gives pos 0 and offset 0.
+                // gives pattern data type 0 and pattern index 0.
                 for(int j = i; j < 512; j++) {
                     _frameList.Add("");
                 }
@@ -75,27 +75,27 @@ namespace Rock4SpriteViewer
         }
 
         /// <summary>
-        /// Line format is name,mode,offset. Mode "scroll" in any case sets pos 1, and offset is
-        /// hex, e.g. "x,scroll,1A" gives pos 1 and offset 26. Non-hex text throws.
+        /// Line format is name,mode,index. Mode "scroll" in any case sets pattern data type 1, and
+        /// index is hex, e.g. "x,scroll,1A" gives type 1 and index 26. Non-hex text throws.
         /// </summary>
         public void SetPatternTable(Rock4Graphic r4graph, int frameIndex)
         {
             string data;
-            int pos = 0;
-            int offset = 0;
+            int patternDataType = 0;
+            int patternIndex = 0;
 
             data = this._frameList[frameIndex];
             string[] sList = data.Split(',');
             if(sList.Length >= 2) {
                 if(sList[1].ToLower() == "scroll") {
-                    pos = 0x01;
+                    patternDataType = 0x01;
                 }
                 if(sList.Length >= 3) {
-                    offset = Convert.ToInt32(sList[2], 16);
+                    patternIndex = Convert.ToInt32(sList[2], 16);
                 }
             }
             
-            r4graph.LoadImage(_patternTable, _palette, pos, offset);
+            r4graph.LoadImage(_patternTable, _palette, patternDataType, patternIndex);
         }
 
         public void PrintAnimationInfo(ComboBox cbBank, ListBox lb, Rock4Graphic r4graph, Label labelAAddr, Label labelAFrameNum, Label labelATimer, TextBox tbAData)
