@@ -121,7 +121,7 @@ namespace Rock4SpriteViewer
             Bitmap newbmp = (Bitmap)pb.Image;
             // Clears first, since DrawSprite skips colour 0 and would otherwise leave the previous
             // frame showing.
-            NESGraphic.FillRectangle(newbmp, 0X0f, new Rectangle(0, 0, newbmp.Width, newbmp.Height));
+            NESGraphic.FillRectangle(newbmp, 0x0f, new Rectangle(0, 0, newbmp.Width, newbmp.Height));
             r4graph.DrawSpriteData(_patternTable, _palette, linkedBank, frameIndex, newbmp, _nesGraph);
             pb.Refresh();
         }
@@ -152,7 +152,7 @@ namespace Rock4SpriteViewer
             int linkedAnimationIndex = lb.SelectedIndex;
 
             labelFrameCounter.Text = frameNum + " / " + frameCount;
-            List<int> spFrameList = r4graph.CreateSpriteFrameIndexList(linkedBank, lb.SelectedIndex);
+            List<int> spFrameList = r4graph.CreateSpriteFrameIndexList(linkedBank, linkedAnimationIndex);
             // Clamps to the last frame when the index list is shorter than the bar range.
             if(spFrameList.Count <= frameNum) {
                 frameNum = spFrameList.Count - 1;
