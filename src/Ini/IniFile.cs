@@ -31,7 +31,7 @@ namespace Ini
 		    // The buffer holds 255 characters, so longer values come back truncated.
 		    System.Text.StringBuilder temp = new System.Text.StringBuilder(255);
 		    // A missing key or section yields an empty string.
-		    int i = GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
+		    GetPrivateProfileString(Section, Key, "", temp, 255, this.path);
 		    return temp.ToString();
 	    }
 
@@ -55,8 +55,7 @@ namespace Ini
 		    GetPrivateProfileString(Section, Key, Default.ToString(), Value, 255, this.path);
 		    try
 		    {
-			    int returnVal = int.Parse(Value.ToString());
-			    return returnVal;
+			    return int.Parse(Value.ToString());
 		    }
 		    catch (Exception)
 		    {
@@ -77,8 +76,7 @@ namespace Ini
 		    GetPrivateProfileString(Section, Key, Default.ToString("X"), Value, 255, this.path);
 		    try
 		    {
-			    int returnVal = int.Parse(Value.ToString(),System.Globalization.NumberStyles.HexNumber);
-			    return returnVal;
+			    return int.Parse(Value.ToString(),System.Globalization.NumberStyles.HexNumber);
 		    }
 		    catch (Exception)
 		    {
